@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Management;
 using System.Security.Cryptography;
 
 using System.ComponentModel;
@@ -88,7 +87,11 @@ namespace AudioConvert
             if (!File.Exists(taskfile))
                 taskfile = System.Windows.Forms.Application.StartupPath + "\\新转换任务.act";
             OpenTask();
-            if (bModified) System.Windows.Forms.Application.Exit();
+            if (bModified)
+            {
+                System.Windows.Forms.Application.Exit();
+                return;
+            }
 
             //加入命令行转换参数
             if (args.Contains("autoconvert.txt"))
@@ -372,7 +375,7 @@ namespace AudioConvert
                 ListViewItem li = new ListViewItem(strS);
                 lvTask.Items.Add(li);
             }
-            editJMB.SetColNumbers( 0, 1, 3, '0');
+            SetColNumbers(lvTask, 0, 1, 3, '0');
         }
 
         private void btnDeleteTask_Click(object sender, EventArgs e)
@@ -383,7 +386,7 @@ namespace AudioConvert
             lvTask.Items.RemoveAt(i);
             if (i <= lvTask.Items.Count - 1)
                 lvTask.Items[i].Selected = true;
-            editJMB.SetColNumbers( 0, 1, 3, '0');
+            SetColNumbers(lvTask, 0, 1, 3, '0');
         }
 
         private void lvTask_ItemDrag(object sender, ItemDragEventArgs e)
@@ -464,7 +467,7 @@ namespace AudioConvert
             // Insert a copy of the dragged item at the target index.
             // A copy must be inserted before the original item is removed
             // to preserve item index values.
-            listView.Items.Insert(
+            ListViewItem droppedItem = listView.Items.Insert(
                 targetIndex, (ListViewItem)draggedItem.Clone());
 
             // Remove the original copy of the dragged item.
@@ -472,8 +475,8 @@ namespace AudioConvert
 
             // Row numbers are rewritten after every reorder, add or delete, so column 0 always
             // shows 001, 002 and so on.
-            editJMB.SetColNumbers( 0, 1, 3, '0');
-            listView.Items[targetIndex].Selected = true;
+            SetColNumbers(lvTask, 0, 1, 3, '0');
+            droppedItem.Selected = true;
         }
 
         // This event handler hides the insertion mark
@@ -960,7 +963,7 @@ namespace AudioConvert
                     ListViewItem li = new ListViewItem(strS);
                     lvTask.Items.Add(li);
                 }
-                editJMB.SetColNumbers( 0, 1, 3, '0');
+                SetColNumbers(lvTask, 0, 1, 3, '0');
                 sr.Close();
                 sr.Dispose();
             }
