@@ -43,14 +43,7 @@ namespace AudioConvert
                 for (int i = 0; i < cells.Length; i++) cells[i] = item.SubItems[i].Text;
                 lines.Add(string.Join("\t", cells));
             }
-            try
-            {
-                File.WriteAllLines(path, lines, Encoding.UTF8);
-            }
-            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
-            {
-                return false;
-            }
+            if (!WriteLines(path, lines)) return false;
             FileName = path;
             return true;
         }
@@ -58,12 +51,25 @@ namespace AudioConvert
         /// <summary>
         /// Writes column col of every row, one a line, into the text file of the same name.
         /// </summary>
-        public void SaveGridToTextFile(int col)
+        public bool SaveGridToTextFile(int col)
         {
             List<string> lines = new List<string>();
             foreach (ListViewItem item in listView.Items)
                 lines.Add(item.SubItems[col].Text);
-            File.WriteAllLines(Path.ChangeExtension(FileName, ".txt"), lines, Encoding.UTF8);
+            return WriteLines(Path.ChangeExtension(FileName, ".txt"), lines);
+        }
+
+        static bool WriteLines(string path, List<string> lines)
+        {
+            try
+            {
+                File.WriteAllLines(path, lines, Encoding.UTF8);
+                return true;
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                return false;
+            }
         }
     }
 }
