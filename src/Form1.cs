@@ -348,7 +348,7 @@ namespace AudioConvert
                 path = saveFileDialog1.FileName;
             else return;
             path = Path.ChangeExtension(path, ".act");
-            if (path == System.Windows.Forms.Application.StartupPath + "\\新任务.act") return;
+            if (path == System.Windows.Forms.Application.StartupPath + "\\新转换任务.act") return;
             if (editJMB != null)
             {
                 if (editJMB.SaveGrid(path))
@@ -397,7 +397,7 @@ namespace AudioConvert
 
         private void lvTask_DragEnter(object sender, DragEventArgs e)
         {
-            e.Effect = e.AllowedEffect;
+            e.Effect = e.Data.GetDataPresent(typeof(ListViewItem)) ? e.AllowedEffect : DragDropEffects.None;
         }
 
         private void lvTask_DragOver(object sender, DragEventArgs e)
@@ -587,7 +587,7 @@ namespace AudioConvert
         {
             PB1.Value = line + 1;
             lvTask.Items[line].Selected = true;
-            if (bBreak) return;
+            if (bBreak) { ConvertOver(); return; }
             lbWork.Text = "转wav格式";
             Application.DoEvents();
 
@@ -606,10 +606,11 @@ namespace AudioConvert
             lbWork.Text = "转换为MP3";
             string AudiodFn = AudiosFn + ".mp3";
             // With no output folder, or one that does not exist, the MP3 goes beside the source
-            // with its extension replaced. This can overwrite a source that is itself an MP3.
+            // with its extension replaced; a source that is itself an MP3 keeps the name above.
             if (setting.sDir == "" || !Directory.Exists(setting.sDir))
             {
-                AudiodFn = Path.ChangeExtension(AudioPath, ".mp3");
+                if (!string.Equals(Path.GetExtension(AudioPath), ".mp3", StringComparison.OrdinalIgnoreCase))
+                    AudiodFn = Path.ChangeExtension(AudioPath, ".mp3");
             }
             else
             {
@@ -670,6 +671,7 @@ namespace AudioConvert
                             waveFileWriter.Write(buffer, 0, read);
                         }
                     }
+                    if (bBreak) break;
                     File.Delete(inputFile);
                 }
             }
@@ -909,9 +911,7 @@ namespace AudioConvert
             ListViewItem li = lvTask.Items[i];
             string AudioPath = li.SubItems[1].Text;
             if (!File.Exists(AudioPath)) return;
-            // After Dispose the field is still non-null, so the next line does not create a new
-            // player. Init is then called on the disposed instance.
-            if (wavePlayer != null) { wavePlayer.Stop(); wavePlayer.Dispose(); }
+            if (wavePlayer != null) { wavePlayer.Stop(); wavePlayer.Dispose(); wavePlayer = null; }
             if (wavePlayer == null) CreatePlayer();
             if (reader != null) { reader.Dispose(); reader = null; }
             if (reader == null)

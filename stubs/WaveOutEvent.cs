@@ -12,6 +12,7 @@ namespace NAudio.Wave
         IWaveProvider provider;
         Thread thread;
         volatile PlaybackState state = PlaybackState.Stopped;
+        bool disposed;
 
         public event EventHandler<StoppedEventArgs> PlaybackStopped;
 
@@ -23,6 +24,7 @@ namespace NAudio.Wave
 
         public void Init(IWaveProvider waveProvider)
         {
+            if (disposed) throw new ObjectDisposedException(nameof(WaveOutEvent));
             Stop();
             provider = waveProvider;
         }
@@ -89,6 +91,7 @@ namespace NAudio.Wave
         public void Dispose()
         {
             Stop();
+            disposed = true;
         }
     }
 }

@@ -51,13 +51,18 @@ namespace AudioConvert.Tests
         public void QualityAndFloatGiveA320kMp3BesideTheSource()
         {
             string wav = Tone("a.wav", 44100, 2, 2);
+            string mp3 = Path.Combine(dir, "b.mp3");
+            Run("ffmpeg", "-v error -i \"" + Tone("tone.wav", 22050, 1, 1) + "\" \"" + mp3 + "\"");
+            byte[] source = File.ReadAllBytes(mp3);
             Control<CheckBox>("chkQuality").Checked = true;
             Assert.True(Setting.LoadSettings(Path.Combine(dir, "config.cfg")).chkQuality);
-            LoadList(wav);
+            LoadList(wav, mp3);
 
             Choose(4, 3, 1);
             ConvertAll();
             Assert.Equal("44100,2,320000", Mp3Format(Path.Combine(dir, "a.mp3")));
+            Assert.Equal(source, File.ReadAllBytes(mp3));
+            Assert.Equal("44100,2,320000", Mp3Format(mp3 + ".wav.mp3"));
         }
 
         [Fact]
@@ -71,6 +76,15 @@ namespace AudioConvert.Tests
             Assert.Equal("转换MP3被取消或发生错误", Control<ToolStripStatusLabel>("lbInfo").Text);
             Assert.False(File.Exists(Path.Combine(dir, "b.mp3")));
             Assert.True(Control<Button>("btnAddTask").Enabled);
+
+            // Stop pressed just as a row finished: the next row must end the run, not hang it.
+            Control<Button>("btnStartCombine").Text = "停止转换";
+            Call(form, "EnableCombineState", true);
+            Set(form, "bBreak", true);
+            Call(form, "DoNextTask");
+            Assert.Equal("开始转换", Start.Text);
+            Assert.True(Control<Button>("btnAddTask").Enabled);
+            Assert.False(Get<bool>(form, "bBreak"));
         }
 
         [Fact]

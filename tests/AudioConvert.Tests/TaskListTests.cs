@@ -56,6 +56,21 @@ namespace AudioConvert.Tests
             Assert.True(Rows.Items[2].Selected);
         }
 
+        [Fact]
+        public void OnlyRowsOfTheListCanBeDropped()
+        {
+            LoadList("/x/a.mp3");
+            Assert.Equal(DragDropEffects.Move, Enter(new DataObject(Rows.Items[0])));
+            Assert.Equal(DragDropEffects.None, Enter(new DataObject(DataFormats.FileDrop, new[] { "/x/b.mp3" })));
+        }
+
+        DragDropEffects Enter(DataObject data)
+        {
+            DragEventArgs e = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Move, DragDropEffects.None);
+            Call(form, "lvTask_DragEnter", Rows, e);
+            return e.Effect;
+        }
+
         void Drop(ListViewItem item, int target, bool after)
         {
             Rows.InsertionMark.Index = target;
