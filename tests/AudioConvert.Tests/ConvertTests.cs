@@ -18,6 +18,14 @@ namespace AudioConvert.Tests
             Control<ComboBox>("cbChannelCounts").SelectedIndex = channels;
         }
 
+        /// <summary>A mono 22050 Hz tone encoded to MP3 by ffmpeg.</summary>
+        string Mp3(string name, double seconds)
+        {
+            string mp3 = Path.Combine(dir, name);
+            Run("ffmpeg", "-v error -i \"" + Tone("tone.wav", 22050, 1, seconds) + "\" \"" + mp3 + "\"");
+            return mp3;
+        }
+
         void ConvertAll()
         {
             Click("btnStartCombine_Click");
@@ -28,8 +36,7 @@ namespace AudioConvert.Tests
         public void ConvertsEveryRowIntoTheOutputFolder()
         {
             string wav = Tone("a.wav", 44100, 2, 5);
-            string mp3 = Path.Combine(dir, "b.mp3");
-            Run("ffmpeg", "-v error -i \"" + Tone("tone.wav", 22050, 1, 5) + "\" \"" + mp3 + "\"");
+            string mp3 = Mp3("b.mp3", 5);
             string output = Directory.CreateDirectory(Path.Combine(dir, "out")).FullName;
             Control<TextBox>("txtDir").Text = output;
             Choose(5, 1, 0);
@@ -51,8 +58,7 @@ namespace AudioConvert.Tests
         public void QualityAndFloatGiveA320kMp3BesideTheSource()
         {
             string wav = Tone("a.wav", 44100, 2, 2);
-            string mp3 = Path.Combine(dir, "b.mp3");
-            Run("ffmpeg", "-v error -i \"" + Tone("tone.wav", 22050, 1, 1) + "\" \"" + mp3 + "\"");
+            string mp3 = Mp3("b.mp3", 1);
             byte[] source = File.ReadAllBytes(mp3);
             Control<CheckBox>("chkQuality").Checked = true;
             Assert.True(Setting.LoadSettings(Path.Combine(dir, "config.cfg")).chkQuality);
@@ -78,7 +84,7 @@ namespace AudioConvert.Tests
             Assert.True(Control<Button>("btnAddTask").Enabled);
 
             // Stop pressed just as a row finished: the next row must end the run, not hang it.
-            Control<Button>("btnStartCombine").Text = "停止转换";
+            Start.Text = "停止转换";
             Call(form, "EnableCombineState", true);
             Set(form, "bBreak", true);
             Call(form, "DoNextTask");
