@@ -26,7 +26,7 @@ namespace AudioConvert
         public bool bReged = false;
         public String applicationexe = "";
 
-        myGrid editJMB;
+        myGrid taskGrid;
         int StartLine = 0;
         Shell _lameShell;
         string taskfile = "";
@@ -268,7 +268,7 @@ namespace AudioConvert
         }
 
         //装载任务表
-        private myGrid LoadJM(string sFn, ListView lvFiles)
+        private myGrid LoadTaskGrid(string sFn, ListView lvFiles)
         {
             return new myGrid(sFn, lvFiles, title, titlewidth, GetOneCharWidth(lvFiles.Font));
         }
@@ -293,7 +293,7 @@ namespace AudioConvert
 
         private void OpenTask()
         {
-            editJMB = LoadJM(taskfile, lvTask);
+            taskGrid = LoadTaskGrid(taskfile, lvTask);
             lbTask.Text = Path.GetFileName(taskfile);
             btnAddTask.Enabled = true;
             btnDeleteTask.Enabled = true;
@@ -312,24 +312,24 @@ namespace AudioConvert
         /// </summary>
         private void btnSaveTask_Click(object sender, EventArgs e)
         {
-            if (editJMB == null) return;
+            if (taskGrid == null) return;
             if (taskfile == System.Windows.Forms.Application.StartupPath + "\\新转换任务.act")
             {
                 SaveTaskAs();
             }
-            else if (editJMB.SaveGrid())
+            else if (taskGrid.SaveGrid())
             {
                 Hint("保存任务表成功！" + Path.GetFileName(taskfile));
                 lbTask.Text = Path.GetFileName(taskfile);
             }
             else Hint("保存任务表失败！" + Path.GetFileName(taskfile));
             setting.sLastTaskFile = taskfile;
-            editJMB.SaveGridToTextFile(1);
+            taskGrid.SaveGridToTextFile(1);
         }
 
         private void btnSaveTaskAs_Click(object sender, EventArgs e)
         {
-            if (editJMB == null) return;
+            if (taskGrid == null) return;
             SaveTaskAs();
         }
 
@@ -349,14 +349,14 @@ namespace AudioConvert
             else return;
             path = Path.ChangeExtension(path, ".act");
             if (path == System.Windows.Forms.Application.StartupPath + "\\新转换任务.act") return;
-            if (editJMB != null)
+            if (taskGrid != null)
             {
-                if (editJMB.SaveGrid(path))
+                if (taskGrid.SaveGrid(path))
                 {
                     Hint("保存任务表成功！" + Path.GetFileName(path));
                     taskfile = path;
                     lbTask.Text = Path.GetFileName(taskfile);
-                    editJMB.SaveGridToTextFile(1);//另存时需要同步保存转换任务文件的内容
+                    taskGrid.SaveGridToTextFile(1);//另存时需要同步保存转换任务文件的内容
                 }
                 else Hint("保存任务表失败！" + Path.GetFileName(path));
             }
@@ -364,7 +364,7 @@ namespace AudioConvert
 
         private void btnAddTask_Click(object sender, EventArgs e)
         {
-            if (editJMB == null) return;
+            if (taskGrid == null) return;
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
             openFileDialog1.Filter = "音频文件|*.mp3;*.wma;*.wav;*.mp4";
             openFileDialog1.Multiselect = true;
@@ -380,7 +380,7 @@ namespace AudioConvert
 
         private void btnDeleteTask_Click(object sender, EventArgs e)
         {
-            if (editJMB == null) return;
+            if (taskGrid == null) return;
             if (lvTask.SelectedItems.Count == 0) return;
             int i = lvTask.SelectedItems[0].Index;
             lvTask.Items.RemoveAt(i);
@@ -970,7 +970,7 @@ namespace AudioConvert
 
                 taskfile = Path.ChangeExtension(fn, ".act");
                 lbTask.Text = Path.GetFileName(taskfile);
-                editJMB.FileName = taskfile;
+                taskGrid.FileName = taskfile;
         }
 
         /// <summary>
