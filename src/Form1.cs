@@ -805,12 +805,11 @@ namespace AudioConvert
             {
                 _lameShell.Cancel();
                 return;
-            };
+            }
 
             if (this.InvokeRequired)
             {
-                eventProgress progress = new eventProgress(_lameShell_Progress);
-                this.Invoke(progress, new object[] { Progress });
+                this.Invoke(new eventProgress(_lameShell_Progress), Progress);
                 return;
             }
 
